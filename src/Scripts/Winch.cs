@@ -178,7 +178,7 @@ public class Winch : MonoBehaviour {
 						lvl3Script.Text("mono");
 					else if(parent == GameObject.Find("BridgeCrane"))
 						lvl3Script.Text("bridge");
-					else if(parent == GameObject.Find("Full Crane"))
+					else if(parent == GameObject.Find("FullCrane"))
 						lvl3Script.Text("jib");
 				}
 			}
