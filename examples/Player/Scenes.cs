@@ -143,7 +143,9 @@ public static class Scenes {
 		GameObject camera = MainCamera(new Vector3(1, 5, -7));
 		Sound("BoxGrabbed");
 		Sound("BoxDropped");
-		Add<Diffusion>(Mesh(Obj("Floor", Vector3.zero, new Vector3(10, 0.1f, 10)), "Floor"));
+		GameObject floor = Mesh(Obj("Floor", Vector3.zero, new Vector3(10, 0.1f, 10)), "Floor");
+		floor.renderer.sharedMaterials[0].shader = Shader.Find("Transparent/Diffuse");
+		Add<Diffusion>(floor);
 		return camera;
 	}
 
