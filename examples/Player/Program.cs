@@ -83,7 +83,7 @@ public static class Player {
 				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "mesh {0} {1:0.##},{2:0.##},{3:0.##}", o.name, p.x, p.y, p.z));
 			}
 			GUITexture gui = o.GetComponent<GUITexture>();
-			if(gui != null) Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "guitexture {0} {1:0.##}", o.name, gui.color.a));
+			if(gui != null) Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "guitexture {0} {1:0.##}", o.name, Math.Round(gui.color.a, 2) + 0.0));
 		}
 	}
 }
