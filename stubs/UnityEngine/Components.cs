@@ -42,7 +42,7 @@ namespace UnityEngine {
 			this.name = name;
 		}
 
-		public Material(Material source) {
+		internal Material(Material source) {
 			name = source.name;
 			color = source.color;
 			shader = source.shader;
@@ -142,7 +142,7 @@ namespace UnityEngine {
 	[Serializable]
 	public class GUIStyle { }
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HeaderAttribute : Attribute {

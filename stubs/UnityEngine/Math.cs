@@ -18,7 +18,7 @@ namespace UnityEngine {
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -39,7 +39,7 @@ namespace UnityEngine {
 	public struct Quaternion {
 		public float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w) {
+		internal Quaternion(float x, float y, float z, float w) {
 			this.x = x; this.y = y; this.z = z; this.w = w;
 		}
 
@@ -56,7 +56,7 @@ namespace UnityEngine {
 			return Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
 		}
 
-		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+		internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) {
 			return new Quaternion(

@@ -99,7 +99,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
 		public T GetComponent<T>() where T : Component {
@@ -125,7 +125,7 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;

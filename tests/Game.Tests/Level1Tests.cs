@@ -150,6 +150,17 @@ public class Level1Tests {
 	}
 
 	[Fact]
+	public void TakingADeliveredBoxAwayTakesItsCountBack() {
+		Game g = Play(Deliver1);
+		DropPoint drop = Game.Get<DropPoint>("DropPoint1");
+		Assert.True(drop.done);
+		string taken = g.Screen("axis Horizontal -1 75;press Jump;wait 2;axis Horizontal 1 75");
+		Assert.Contains(",30,20 0/1", taken);
+		Assert.Equal(0, drop.objects);
+		Assert.False(drop.done);
+	}
+
+	[Fact]
 	public void PickUpsSayTheLevelTexts() {
 		Game g = new Game("2");
 		g.Run(Game.Tutorial);
