@@ -216,7 +216,7 @@ public static class Scenes {
 		return Add<Winch>(hook, w => { w.minLength = 0.5f; w.maxLength = 2.6f; w.parent = crane; w.chainParent = chainParent; w.level3 = level3; });
 	}
 
-	// A track of three waypoints, beginning to end.
+	// A straight track of waypoints, beginning to end.
 	static WayPoint[] Track(params Vector3[] positions) {
 		WayPoint[] track = new WayPoint[positions.Length];
 		for(int i = 0; i < track.Length; i++) track[i] = Waypoint("Waypoint" + i, positions[i]);

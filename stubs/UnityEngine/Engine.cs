@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
 	public static class Engine {
 		public static Action[] scenes = new Action[0];
-		public static List<GameObject> objects = new List<GameObject>();
+		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
 		internal static int pendingLevel = -1;
