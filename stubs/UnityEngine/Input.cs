@@ -26,7 +26,7 @@ namespace UnityEngine {
 	public static class GUI {
 		// A click inside the rect, in the frame of the click; the first button under it takes it.
 		public static bool Button(Rect position, Texture image, GUIStyle style) {
-			return Clicked("button", position, image == null ? null : image.name);
+			return Clicked("button", position, Name(image));
 		}
 
 		public static bool Button(Rect position, string text) {
@@ -35,21 +35,30 @@ namespace UnityEngine {
 
 		// True in each frame that the mouse button is held inside the rect.
 		public static bool RepeatButton(Rect position, Texture image, GUIStyle style) {
-			Engine.Drawn("repeat", position, image == null ? null : image.name);
-			return Engine.mouseHeld && position.Contains(new Vector3(Engine.mouseX, Engine.mouseY, 0));
+			Engine.Drawn("repeat", position, Name(image));
+			return Engine.mouseHeld && Under(position);
 		}
 
 		static bool Clicked(string kind, Rect position, string label) {
 			Engine.Drawn(kind, position, label);
-			if(Engine.click && position.Contains(new Vector3(Engine.mouseX, Engine.mouseY, 0))) {
+			if(Engine.click && Under(position)) {
 				Engine.click = false;
 				return true;
 			}
 			return false;
 		}
 
+		static string Name(Texture image) {
+			return image == null ? null : image.name;
+		}
+
+		// The mouse in GUI coordinates, from the top left.
+		static bool Under(Rect position) {
+			return position.Contains(new Vector3(Engine.mouseX, Engine.mouseY, 0));
+		}
+
 		public static void DrawTexture(Rect position, Texture image) {
-			Engine.Drawn("texture", position, image == null ? null : image.name);
+			Engine.Drawn("texture", position, Name(image));
 		}
 
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) {
@@ -73,7 +82,7 @@ namespace UnityEngine {
 		}
 
 		public static void Label(Rect position, Texture image) {
-			Engine.Drawn("label", position, image == null ? null : image.name);
+			Engine.Drawn("label", position, Name(image));
 		}
 	}
 }
