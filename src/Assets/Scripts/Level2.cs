@@ -86,6 +86,9 @@ using UnityEngine;
 		   }
 		   
 		   activePoint = dropPoints[Random.Range(0, dropPoints.Length)];
+		   if(activePoint.done && count >= 9) {
+		   	activePoint = System.Array.Find(dropPoints, p => !p.done) ?? activePoint;
+		   }
 		   
 		   
 		   
