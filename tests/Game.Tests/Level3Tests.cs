@@ -34,6 +34,8 @@ public class Level3Tests {
 		Transform bridge = GameObject.Find("BridgeCrane").transform, jib = GameObject.Find("FullCrane").transform;
 		Assert.True(Game.Get<BridgeCrane>("BridgeCrane").selected);
 		Assert.True(jibZone.glow);
+		Material jibPaint = jib.gameObject.renderer.materials[0];
+		jibPaint.shader = Shader.Find("Specular");
 		Assert.Contains("Good grab. Over to the jib crane now.", g.Screen(PickBox1));
 		g.Run("axis Vertical 1 50;axis Horizontal 1 175;press Jump;wait 2");
 		Assert.Equal("jib", hud.selected);
@@ -41,6 +43,8 @@ public class Level3Tests {
 		Assert.False(jibZone.glow);
 		Assert.Contains("Swing it round to the monorail.", g.Screen("press Jump;wait 60"));
 		Assert.False(jibGlow.glow);
+		Assert.Equal("Specular", jibPaint.shader.name);
+		Assert.Equal("Diffuse", GameObject.Find("FullCraneHook").renderer.materials[0].shader.name);
 		g.Run("axis Horizontal 1 100;press Jump;wait 60");
 		Assert.InRange(bridge.position.z, 2f, 2.03f);
 		Assert.Equal("mono", hud.selected);

@@ -5,7 +5,7 @@ public class Glow : MonoBehaviour {
 	private float glowCounter;
 	private bool countDown;
 	public bool glow;
-	private Shader shadeTemp;
+	private Shader[] shadeTemp = new Shader[143];
 	private Color[] colorTemp = WhiteColors(143);
 	public Color glowColor;
 	public Color defaultGlow = new Color(0.0f, 0.75f, 1.0f, 0.5f);
@@ -66,18 +66,23 @@ public class Glow : MonoBehaviour {
 		GlowOn();
 	}
 	private void GlowOn() {
+		bool glowing = glow;
+		int index = 0;
 		foreach(MeshRenderer mesh in meshes) {
 			foreach(Material mat in mesh.materials) {
-				shadeTemp = mat.shader;
+				if(!glowing) {
+					shadeTemp[index] = mat.shader;
+				}
 				if(transOverride) {
-					shadeTemp = Shader.Find("Transparent/Diffuse");
+					shadeTemp[index] = Shader.Find("Transparent/Diffuse");
 				}
 				if(diffuseOverride) {
-					shadeTemp = Shader.Find("Diffuse");	
+					shadeTemp[index] = Shader.Find("Diffuse");	
 				}
 				mat.shader = Shader.Find("Transparent/Diffuse");
 				mat.color = glowColor;
 				glow = true;
+				index++;
 			}
 		}
 		emitter.enableEmission = true;
@@ -91,13 +96,15 @@ public class Glow : MonoBehaviour {
 		Debug.Log("toggle glow for " + gameObject.name);
 	}
 	private void GlowOff() {
+		int index = 0;
 		foreach(MeshRenderer mesh in meshes) {
 			foreach(Material mat in mesh.materials) {
-				mat.shader = shadeTemp;
+				mat.shader = shadeTemp[index];
 				glow = false;
+				index++;
 			}
 		}
-		int index = 0;
+		index = 0;
 		for(int i = 0; i < meshes.Length; i++) {
 			for(int j = 0; j < meshes[i].materials.Length; j++) {
 				if(colorTemp != null) {
