@@ -243,8 +243,9 @@ public static class Scenes {
 
 	static DropPoint Drop(string name, Vector3 position, int goal, int level) {
 		GameObject drop = Mesh(Trigger(Obj(name, position, new Vector3(1.2f, 3, 1.2f))), "DropPad");
-		Add<Glow>(drop);
-		return Add<DropPoint>(drop, d => { d.goal = goal; d.Level = level; });
+		DropPoint point = Add<DropPoint>(drop, d => { d.goal = goal; d.Level = level; });
+		Add<Glow>(drop); // after the DropPoint that lights it in its Start: Unity keeps no order between them
+		return point;
 	}
 
 	// Where one crane leaves the box for the next.

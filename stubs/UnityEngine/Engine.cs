@@ -57,15 +57,15 @@ namespace UnityEngine {
 			prefab.Unlist();
 		}
 
-		// One frame, in Unity's order.
+		// One frame, in Unity's order; new behaviours all get Awake before any of them gets Start.
 		public static void Frame() {
 			if(pendingLevel >= 0) Load(pendingLevel);
 			Triggers();
-			foreach(MonoBehaviour b in behaviours.ToArray()) {
-				if(!b.started) {
-					b.started = true;
-					Send(b, "Start");
-				}
+			MonoBehaviour[] starting = behaviours.Where(b => !b.started).ToArray();
+			foreach(MonoBehaviour b in starting) Send(b, "Awake");
+			foreach(MonoBehaviour b in starting) {
+				b.started = true;
+				Send(b, "Start");
 			}
 			foreach(MonoBehaviour b in behaviours.ToArray()) Send(b, "Update");
 			// As in Unity, a click is an event of its own for OnGUI, before the pass that draws the frame.

@@ -24,7 +24,7 @@ public class Glow : MonoBehaviour {
 	}
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		meshes = gameObject.GetComponentsInChildren<MeshRenderer>();
 		sparkles = GameObject.Find("Main Camera").GetComponent<InGameHUD>().sparkles;
 		sparkles = Instantiate(sparkles, gameObject.transform.position, rot) as GameObject;
