@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class LoadScreenEnd : MonoBehaviour {
     private string screen = "main";
-    private Rect getStartedRect = new Rect(Screen.width / 2 + 35, Screen.height / 2 - 20, 200, 50);
-    private Rect aboutRect = new Rect(Screen.width / 2 + 70, Screen.height / 2 + 60, 150, 40);
-    private Rect creditsRect = new Rect(Screen.width / 2 + 70, Screen.height / 2 + 120, 250, 40);
+    private Rect getStartedRect;
+    private Rect aboutRect;
+    private Rect creditsRect;
 
     private float timer;
     public static float time = 10; //time between screens 01 & 02 show up
@@ -37,6 +37,9 @@ public class LoadScreenEnd : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
+        getStartedRect = new Rect(Screen.width / 2 + 35, Screen.height / 2 - 20, 200, 50);
+        aboutRect = new Rect(Screen.width / 2 + 70, Screen.height / 2 + 60, 150, 40);
+        creditsRect = new Rect(Screen.width / 2 + 70, Screen.height / 2 + 120, 250, 40);
         randomScreen = Random.value;
 
         rect1 = getStartedRect;

@@ -34,10 +34,10 @@ public class LoadScreen : MonoBehaviour {
 	string screen = "main";
 	
 	
-	Rect getStartedRect = new Rect((Screen.width/2)+35, (Screen.height/2)-20, 200, 50);
+	Rect getStartedRect;
 	
-	Rect aboutRect = new Rect((Screen.width/2)+70, (Screen.height/2)+60, 150, 40);
-	Rect creditsRect = new Rect((Screen.width/2)+70, (Screen.height/2)+120, 250, 40);
+	Rect aboutRect;
+	Rect creditsRect;
 	
 	public Anims[] anim;
 	
@@ -77,6 +77,9 @@ public class LoadScreen : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		getStartedRect = new Rect((Screen.width/2)+35, (Screen.height/2)-20, 200, 50);
+		aboutRect = new Rect((Screen.width/2)+70, (Screen.height/2)+60, 150, 40);
+		creditsRect = new Rect((Screen.width/2)+70, (Screen.height/2)+120, 250, 40);
 		
 		linkRect = new Rect((Screen.width/2)-64, Screen.height-45, 256, 64);
 		linky = linkRect;

@@ -73,13 +73,13 @@ public class start : MonoBehaviour {
 	string screen = "main";
 	
 	
-	Rect getStartedRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 -60, 256, 64 );
-	Rect aboutRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 +14, 256, 64 );
-	Rect creditsRect = new Rect( Screen.width * 0.685f - 495/3, Screen.height/2 +78, 320, 64 );
-	Rect exitRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 +142, 256, 64 );
-	Rect L1Rect = new Rect( (Screen.width/2)-(203), (Screen.height/2)-(445/3), 447, 62);
-	Rect L2Rect = new Rect( (Screen.width/2)-(900/3), (Screen.height/2)-(20), 647, 61);
-	Rect L3Rect = new Rect( (Screen.width/2)-(203), (Screen.height/2)+(324/3), 447, 62);
+	Rect getStartedRect;
+	Rect aboutRect;
+	Rect creditsRect;
+	Rect exitRect;
+	Rect L1Rect;
+	Rect L2Rect;
+	Rect L3Rect;
 	//RECTs for linked sites
 	Rect abtLinkRect;
 	Rect rectAbt;
@@ -111,6 +111,13 @@ public class start : MonoBehaviour {
 	// to change the numbers from 3.0f to 2.7f in a few places.
 	
 	void Start () {
+		getStartedRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 -60, 256, 64 );
+		aboutRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 +14, 256, 64 );
+		creditsRect = new Rect( Screen.width * 0.685f - 495/3, Screen.height/2 +78, 320, 64 );
+		exitRect = new Rect( Screen.width * 0.685f - 400/3, Screen.height/2 +142, 256, 64 );
+		L1Rect = new Rect( (Screen.width/2)-(203), (Screen.height/2)-(445/3), 447, 62);
+		L2Rect = new Rect( (Screen.width/2)-(900/3), (Screen.height/2)-(20), 647, 61);
+		L3Rect = new Rect( (Screen.width/2)-(203), (Screen.height/2)+(324/3), 447, 62);
 			//here we draw the rectangle.
 			abtLinkRect = new Rect(Screen.width/2 - 92, Screen.height - 64, 256, 64);
 			//Here we create a rectangle who's position is relative to the top right corner
