@@ -83,7 +83,7 @@ using UnityEngine;
 				Go();
 			}
 			
-			if(textual){ // relevant to all levels
+			if(textual && start){ // relevant to all levels
 				if(Input.GetButtonDown("Fire1") || Input.GetButtonDown("Jump")){
 					Text();
 				}
