@@ -150,7 +150,7 @@ public class start : MonoBehaviour {
 		
 		//Because the original rects are with prcents they need to be changed. Because the rectangles were created to look nice
 		// on other resolutions well doesn't fit for all.
-		rect1.y = Screen.height/2 - 30;
+		rect1.y = Screen.height - rect1.y - rect1.height;
 		rect2.y = Screen.height - rect2.y - rect2.height;
 		rect3.y = Screen.height - rect3.y - rect3.height;
 		
