@@ -6,9 +6,9 @@ public class NoDestroy : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        DontDestroyOnLoad(gameObject);
         if (!once)
         {
+            DontDestroyOnLoad(gameObject);
             gameObject.GetComponent<AudioSource>().Play();
             once = true;
         }
