@@ -44,13 +44,13 @@ public class CameraChange : MonoBehaviour {
 	
 	void Update () {
 		MoveToPoint(atPoint);
-		Rect ChangeRRect = new Rect((float)(Screen.width - 82), 218f, 62f, 74f);
+		Rect ChangeRRect = new Rect((float)(Screen.width - 82), 196f, 62f, 74f);
 		if(ChangeRRect.Contains(Input.mousePosition)) {
 			changeR = changeRHL;
 		} else {
 			changeR = changeRUS;
 		}
-		Rect ChangeLRect = new Rect(20f, 218f, 62f, 74f);
+		Rect ChangeLRect = new Rect(20f, 196f, 62f, 74f);
 		if(ChangeLRect.Contains(Input.mousePosition)) {
 			changeL = changeLHL;
 		} else {
