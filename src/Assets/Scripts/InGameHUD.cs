@@ -240,7 +240,7 @@ public class InGameHUD : MonoBehaviour {
         Debug.Log("going for " + goTime);
     }
     public void PauseButtons() {
-        var r = new Rect((Screen.width / 2) - (128), (Screen.height / 2) + (70), 192, 31);
+        var r = new Rect((Screen.width / 2) - (96), (Screen.height / 2) + (70), 192, 31);
         if (r.Contains(Input.mousePosition)) {
             returnIMG = pause.returnHL;
         }
@@ -254,14 +254,14 @@ public class InGameHUD : MonoBehaviour {
         else {
             nextIMG = pause.nextUS;
         }
-        var p = new Rect((Screen.width / 2) - (118), (Screen.height / 2) - (31), 177, 31);
+        var p = new Rect((Screen.width / 2) - (90), (Screen.height / 2) - (31), 192, 31);
         if (p.Contains(Input.mousePosition)) {
             prevIMG = pause.prevHL;
         }
         else {
             prevIMG = pause.prevUS;
         }
-        var m = new Rect((Screen.width / 2) - (128), (Screen.height / 2) - (80), 192, 31);
+        var m = new Rect((Screen.width / 2) - (80), (Screen.height / 2) - (80), 177, 31);
         if (m.Contains(Input.mousePosition)) {
             restartIMG = pause.restartHL;
         }
@@ -275,7 +275,7 @@ public class InGameHUD : MonoBehaviour {
         else {
             mainIMG = pause.mainUS;
         }
-        var ex = new Rect((Screen.width / 2) - 100, (Screen.height / 2) - 130, 200, 49);
+        var ex = new Rect((Screen.width / 2) - 100, (Screen.height / 2) - 139, 200, 49);
         if(ex.Contains(Input.mousePosition)) {
             exitIMG = pause.exitHL;
         }
