@@ -17,7 +17,9 @@ public class LevelText2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(textual){ // relevant to all levels
-				if(Input.GetButtonDown("Fire1") || Input.GetButtonDown("Jump")){
+				// a click on Continue is the button's, not Fire1's as well
+				bool onContinue = Input.GetMouseButtonDown(0) && new Rect(0.0f, Screen.height - 100.0f, 30.0f, 100.0f).Contains(Input.mousePosition);
+				if((Input.GetButtonDown("Fire1") && !onContinue) || Input.GetButtonDown("Jump")){
 					Text();
 				}
 			}

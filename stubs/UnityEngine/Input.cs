@@ -21,6 +21,11 @@ namespace UnityEngine {
 		public static bool GetButtonDown(string buttonName) {
 			return Engine.buttonsDown.Contains(buttonName);
 		}
+
+		// The left button (0) goes down in the frame of a click.
+		public static bool GetMouseButtonDown(int button) {
+			return button == 0 && Engine.click;
+		}
 	}
 
 	public static class GUI {

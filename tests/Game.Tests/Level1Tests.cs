@@ -24,7 +24,7 @@ public class Level1Tests {
 		Assert.Contains("This is the bridge crane. Forward and Back run the bridge along its rails.", first);
 		Assert.Contains("repeat 923,670,40,40 forwardHL", first);
 		Assert.True(Game.Get<Glow>("Light1").glow);
-		string second = g.Screen("click 577 718;wait");
+		string second = g.Screen("click 577 718;press Fire1"); // a click with the left button, which is Fire1 too
 		Assert.Contains("Left and Right move the cab along the bridge.", second);
 		Assert.Contains("repeat 923,670,40,40 forwardUS", second);
 		Assert.Contains("repeat 965,628,40,40 rightHL", second);

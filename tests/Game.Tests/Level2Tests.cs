@@ -74,7 +74,7 @@ public class Level2Tests {
 		Glow chosen = (a.selected ? a : b).GetComponent<Glow>();
 		Assert.Contains("The glowing drop point is where the box goes.", g.Screen("press Jump;wait"));
 		Assert.True(chosen.glow);
-		Assert.Contains("Right sets the switch to the other branch, Left sets it straight again.", g.Screen("click 15 50;wait"));
+		Assert.Contains("Right sets the switch to the other branch, Left sets it straight again.", g.Screen("click 15 50;press Fire1"));
 		Assert.False(chosen.glow);
 		string end = g.Screen("press Fire1;wait");
 		Assert.DoesNotContain("speechBubble", end);

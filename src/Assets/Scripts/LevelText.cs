@@ -84,7 +84,9 @@ using UnityEngine;
 			}
 			
 			if(textual && start){ // relevant to all levels
-				if(Input.GetButtonDown("Fire1") || Input.GetButtonDown("Jump")){
+				// a click on the HUD's Continue is the button's, not Fire1's as well
+				bool onContinue = Input.GetMouseButtonDown(0) && new Rect(545, 40, 65, 20).Contains(Input.mousePosition);
+				if((Input.GetButtonDown("Fire1") && !onContinue) || Input.GetButtonDown("Jump")){
 					Text();
 				}
 			}
