@@ -143,7 +143,6 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public static float Round(float f) { return (float)Math.Round(f); }
 		internal static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 	}
 

@@ -79,7 +79,7 @@ using UnityEngine;
 			else {
 				randomTexts[randomTexts.Length -1] = "Yeah, good job. Just " + (goal - score) + " more.";
 				text = true;
-				displayText = randomTexts[(int)Mathf.Round(Random.Range(0, randomTexts.Length))];
+				displayText = randomTexts[Random.Range(0, randomTexts.Length)];
 				hud.Text(textTime, displayText);
 			}
 			

@@ -117,8 +117,8 @@ using UnityEngine;
 	   	
 	   	
 	   	
-	   	spot = position[(int)Mathf.Round(Random.Range(0, position.Length))].position;
-	   	GameObject thing = Box[(int)Mathf.Round(Random.Range(0, Box.Length))];
+	   	spot = position[Random.Range(0, position.Length)].position;
+	   	GameObject thing = Box[Random.Range(0, Box.Length)];
 	   	Instantiate(thing, spot, Quaternion.identity);
 	   	
 	   	Text();

@@ -44,7 +44,7 @@ public class CameraChange : MonoBehaviour {
 	
 	void Update () {
 		MoveToPoint(atPoint);
-		Rect ChangeRRect = new Rect((float)(Screen.width - 82), 196f, 62f, 74f);
+		Rect ChangeRRect = new Rect(Screen.width - 82, 196f, 62f, 74f);
 		if(ChangeRRect.Contains(Input.mousePosition)) {
 			changeR = changeRHL;
 		} else {
@@ -59,13 +59,13 @@ public class CameraChange : MonoBehaviour {
 	}
 
 	void OnGUI () {
-		if(GUI.Button(new Rect((float)(Screen.width - 82), (float)(Screen.height - 270), 62f, 74f), changeR, hud.font)) {
+		if(GUI.Button(new Rect(Screen.width - 82, Screen.height - 270, 62f, 74f), changeR, hud.font)) {
 			atPoint++;
 			if(atPoint > 4) {
 				atPoint = 1;	
 			}
 		}
-		if(GUI.Button(new Rect(20f, (float)(Screen.height - 270), 62f, 74f), changeL, hud.font)) {
+		if(GUI.Button(new Rect(20f, Screen.height - 270, 62f, 74f), changeL, hud.font)) {
 			atPoint--;
 			if(atPoint < 1) {
 				atPoint = 4;	

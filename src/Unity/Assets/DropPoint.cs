@@ -92,7 +92,7 @@ public class DropPoint : MonoBehaviour {
 		
 		if(!lvl.paused && !lvl.hud.win) {
 			Vector3 pos = cam.WorldToScreenPoint(gameObject.transform.position);
-			GUI.Box(new Rect((float)(pos.x)-15, Screen.height-(float)(pos.y)-10, 30, 20), objects+"/"+goal);
+			GUI.Box(new Rect(pos.x-15, Screen.height-pos.y-10, 30, 20), objects+"/"+goal);
 		}
 	}
 
