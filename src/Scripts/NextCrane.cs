@@ -22,14 +22,14 @@ public class NextCrane : MonoBehaviour {
 		hud = Camera.main.gameObject.GetComponent<InGameHUD>();
 	}
 	
-	void OnTriggerStay(Collider notthis){
-		if(notthis.tag == "Box")
+	void OnTriggerStay(Collider other){
+		if(other.tag == "Box")
 		{
-			if(!notthis.gameObject.GetComponent<BoxScript>().locked)
+			if(!other.gameObject.GetComponent<BoxScript>().locked)
 			{
-				if(!notthis.gameObject.GetComponent<BoxScript>().done)
+				if(!other.gameObject.GetComponent<BoxScript>().done)
 				{
-					notthis.gameObject.GetComponent<BoxScript>().done = true;
+					other.gameObject.GetComponent<BoxScript>().done = true;
 					if(hud != null)
 						hud.selected = next;
 					else
@@ -57,16 +57,16 @@ public class NextCrane : MonoBehaviour {
 			}
 			else
 			{
-				notthis.GetComponent<BoxScript>().target.GetComponent<Winch>().canDrop = true;
+				other.GetComponent<BoxScript>().target.GetComponent<Winch>().canDrop = true;
 			}
 		}
 	}
 	
-	void OnTriggerExit(Collider notthis){
-		if(notthis.tag == "Box")
+	void OnTriggerExit(Collider other){
+		if(other.tag == "Box")
 	{
-			notthis.gameObject.GetComponent<BoxScript>().done = false;
-			notthis.GetComponent<BoxScript>().target.GetComponent<Winch>().canDrop = false;
+			other.gameObject.GetComponent<BoxScript>().done = false;
+			other.GetComponent<BoxScript>().target.GetComponent<Winch>().canDrop = false;
 		}
 	}
 }

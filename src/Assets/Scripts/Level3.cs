@@ -136,10 +136,10 @@ using UnityEngine;
 		}
 		
 		
-		public void Text(string asdf){
+		public void Text(string crane){
 			
 			
-			if(asdf == "bridge"){
+			if(crane == "bridge"){
 				displayText = randomBridgeTexts[Random.Range(0, randomBridgeTexts.Length)];
 				
 				if(bridgeGoal - bridgeDone < bridgeGoal/2 && !done){
@@ -152,7 +152,7 @@ using UnityEngine;
 				}
 				
 			}
-			else if(asdf == "jib") {
+			else if(crane == "jib") {
 				displayText = randomJibTexts[Random.Range(0, randomJibTexts.Length)];
 				
 				if(jibGoal - jibDone < jibGoal/2  && !done){
@@ -166,7 +166,7 @@ using UnityEngine;
 				
 				
 			}
-			else if(asdf == "mono") {
+			else if(crane == "mono") {
 				displayText = randomMonoTexts[Random.Range(0, randomMonoTexts.Length)];
 				
 				if(monoGoal - monoDone < monoGoal/2 && !done){

@@ -36,7 +36,7 @@ public class BoxScript : MonoBehaviour {
 	public void ResetColor() {
 		mat.color = orig;
 	}
-	public void Lock(GameObject asdf) {
+	public void Lock(GameObject winch) {
 		if(canGo) {
 			if(locked) {
 				locked = false;
@@ -45,7 +45,7 @@ public class BoxScript : MonoBehaviour {
 			} else if(!locked) {
 				locked = true;
 				rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
-				target = asdf;
+				target = winch;
 				button.Play();
 				if(Level == 1) {
 					GameObject.Find("Main Camera").GetComponent<Level1>().Text();	
