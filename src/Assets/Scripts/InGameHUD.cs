@@ -678,9 +678,7 @@ public class InGameHUD : MonoBehaviour {
          
         }
         if (hoverText) {
-            Vector3 mPos = Input.mousePosition;
-
-            GUI.Label(new Rect(mPos.x - 28, Screen.height - Input.mousePosition.y - 16, 70, 40), btnText);
+            GUI.Label(new Rect(Input.mousePosition.x - 28, Screen.height - Input.mousePosition.y - 16, 70, 40), btnText);
            
         }
         GUI.DrawTexture(new Rect(Screen.width / 2 - 150, Screen.height - 30, 100, 20), lvlComplete);

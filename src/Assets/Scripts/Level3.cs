@@ -143,9 +143,7 @@ using UnityEngine;
 				displayText = randomBridgeTexts[Random.Range(0, randomBridgeTexts.Length)];
 				
 				if(bridgeGoal - bridgeDone < bridgeGoal/2 && !done){
-					float alright = Random.value;
-					
-					if(alright <= 0.2f) {
+					if(Random.value <= 0.2f) {
 						done = true;
 						displayText = "Yeah, good job. Just " + (bridgeGoal - bridgeDone) + " more. We are making good time."; // the exception to picking these out
 					}
@@ -156,9 +154,7 @@ using UnityEngine;
 				displayText = randomJibTexts[Random.Range(0, randomJibTexts.Length)];
 				
 				if(jibGoal - jibDone < jibGoal/2  && !done){
-					float alright = Random.value;
-					
-					if(alright <= 0.2f) {
+					if(Random.value <= 0.2f) {
 						done = true;
 						displayText = "Yeah, good job. Just " + (jibGoal - jibDone) + " more. We are making good time."; // the exception to picking these out
 					}
@@ -170,9 +166,7 @@ using UnityEngine;
 				displayText = randomMonoTexts[Random.Range(0, randomMonoTexts.Length)];
 				
 				if(monoGoal - monoDone < monoGoal/2 && !done){
-					float alright = Random.value;
-					
-					if(alright <= 0.2f) {
+					if(Random.value <= 0.2f) {
 						done = true;
 						displayText = "Yeah, good job. Just " + (monoGoal - monoDone) + " more. We are making good time."; // the exception to picking these out
 					}
